@@ -21,8 +21,35 @@ static class Fresh
                 if (field.FieldType == type) field.SetValue(null, null);
         AppStore.AnswerPaidForTest(false);
         AudioListener.pause = false;
+        Scenes.Register();
         var log = new StringWriter();
         Console.SetOut(log);
         return log;
     }
+}
+
+/// <summary>Plays the host's scenes with its own typed commands.</summary>
+static class Play
+{
+    public static StringWriter Scene(string scene, params string[] commands)
+    {
+        var log = Fresh.Start();
+        Open(scene, commands);
+        return log;
+    }
+
+    public static void Open(string scene, params string[] commands)
+    {
+        Engine.Open(scene);
+        Do(commands);
+    }
+
+    public static void Do(params string[] commands)
+    {
+        foreach (var command in commands) Host.Run(command);
+    }
+
+    public static bool Active(string name) { return Engine.Find(name).activeInHierarchy; }
+
+    public static T Get<T>(string name) { return Engine.Find(name).GetComponent<T>(); }
 }

@@ -56,8 +56,11 @@ namespace UnityEngine
             return go;
         }
 
-        /// <summary>The active object of that name.</summary>
-        public static GameObject Find(string name) { return objects.Find(o => o.name == name && o.activeInHierarchy); }
+        /// <summary>The active object of that name, else an inactive one.</summary>
+        public static GameObject Find(string name)
+        {
+            return objects.Find(o => o.name == name && o.activeInHierarchy) ?? objects.Find(o => o.name == name);
+        }
 
         public static void Hold(KeyCode key, bool down)
         {
