@@ -12,7 +12,7 @@ static class Scenes
     {
         Engine.AddScene("Splash", () => Add<VALVOBEX_SplashScreen>("SplashScreen").WaitTime = 3);
         Engine.AddScene("MainMenu", MainMenu);
-        Engine.AddScene("Game", () => { });
+        Engine.AddScene("Game", Game);
         Engine.AddScene("Loader", () => Add<DontDestroyMeOnLoad>("Keeper"));
     }
 
@@ -41,6 +41,87 @@ static class Scenes
             Add<Image>("Image", button.gameObject).sprite = new Sprite { name = "Level" + i };
             selection.selectionButtons.Add(button);
         }
+    }
+
+    /// <summary>
+    /// Eleven levels under LevelManager, each with its PlayerCar, TrafficCar, P2 area and the over
+    /// and tarren objects; the panels, timer, music and buttons are shared by the cars.
+    /// </summary>
+    static void Game()
+    {
+        var camera = Obj("MainCamera", tag: "MainCamera");
+        camera.AddComponent<RCCCarCamera>();
+        camera.AddComponent<RCCCamManager>();
+        camera.AddComponent<RCCCameraOrbit>();
+        var ui = Obj("Canvas");
+        var complete = Obj("LevelComplete", ui, false);
+        var gameComplete = Obj("GameComplete", ui, false);
+        var failed = Obj("LevelFailed", ui, false);
+        var pause = Obj("PausePanel", ui, false);
+        var next = Obj("Next", complete);
+        var timer = Add<Text>("Timer", ui);
+        var music = Add<AudioSource>("Music");
+        var fader = Add<Fader>("Fader", ui);
+        fader.overlay = Add<Image>("Overlay", ui);
+        fader.overlay.color = new Color(0, 0, 0, 0);
+
+        var manager = Add<LevelManager>("LevelManager");
+        manager.Truck = Obj("Truck", active: false);
+        manager.stop_parts = new[] { Obj("StopPart1"), Obj("StopPart2") };
+        manager.storyBoard = new GameObject[11];
+        var levels = new GameObject[11];
+        var cars = new parking[11];
+        for (int i = 0; i < 11; i++)
+        {
+            levels[i] = Obj("Level" + (i + 1), manager.gameObject, false);
+            manager.Levels.Add(levels[i]);
+            manager.storyBoard[i] = Obj("Story" + (i + 1), ui, false);
+            Button("Close", manager.storyBoard[i], manager.closeObjective);
+            var car = Body("PlayerCar", levels[i], "PlayerCar");
+            car.AddComponent<Rigidbody>();
+            cars[i] = car.AddComponent<parking>();
+            cars[i].levelcomplete = complete;
+            cars[i].gamecomplete = gameComplete;
+            cars[i].levelfailed = failed;
+            cars[i].pause = pause;
+            cars[i].btnNext = next;
+            cars[i].timetext = timer;
+            cars[i].bg = music;
+            cars[i].timever = 120;
+            Body("TrafficCar", levels[i], "TrafficCar");
+            Body("P2", levels[i], trigger: true);
+            Body("Over", levels[i], "over", true);
+            Body("Tarren", levels[i], "tarren", true);
+        }
+        Wire(next, cars[0].NextLevel);
+        Button("Pause", ui, cars[0].Pausebtn);
+        Button("Resume", pause, cars[0].resume);
+        Button("Retry", ui, cars[0].Retry);
+        Button("Menu", ui, cars[0].MenuBtn);
+
+        var tutorial = Add<GameTutorial>("Tutorial", levels[0]);
+        var steps = new[] { "MainPanel", "RacePanel", "LeftPanel", "RightPanel", "BackPanel" };
+        tutorial.Inst = new GameObject[steps.Length];
+        for (int i = 0; i < steps.Length; i++)
+        {
+            tutorial.Inst[i] = Obj("Instruction" + (i + 1), ui, false);
+            Button(steps[i], tutorial.Inst[i], Handler(tutorial, steps[i]));
+        }
+        tutorial.MsgPanel = Obj("MsgPanel", ui, false);
+        tutorial.p2 = levels[0].transform.FindChild("P2").gameObject;
+        tutorial.pp = cars[0];
+
+        var start = Add<GameStart>("GameStart", levels[9]);
+        start.screen = Obj("StartScreen", ui, false);
+        Button("Start", start.screen, start.start);
+    }
+
+    /// <summary>An object with a box collider.</summary>
+    static GameObject Body(string name, GameObject parent, string tag = "Untagged", bool trigger = false)
+    {
+        var go = Obj(name, parent, true, tag);
+        go.AddComponent<Collider>().isTrigger = trigger;
+        return go;
     }
 
     static GameObject Obj(string name, GameObject parent = null, bool active = true, string tag = "Untagged")

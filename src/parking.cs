@@ -45,8 +45,8 @@ public class parking : MonoBehaviour
     private bool nextstar = true;
 
     /// <summary>
-    /// Only the Update paths check and set end. Collisions and triggers end the level without
-    /// touching it.
+    /// Only Update checks and sets end. Collisions and triggers set complete or failed, so the
+    /// level ends once.
     /// </summary>
     public bool end;
 
@@ -127,7 +127,7 @@ public class parking : MonoBehaviour
 
         if (col.gameObject.tag == "TrafficCar")
         {
-            GameOver();
+            failed = true;
         }
     }
 
@@ -143,19 +143,19 @@ public class parking : MonoBehaviour
         if (collision.gameObject.name == "P2")
         {
             
-            StartCoroutine(LevelComplete());
+            complete = true;
         }
 
         // The over and tarren tags fail the level only on level 11.
         if (collision.gameObject.tag == "over" && Preferences.Instance.Level == 11)
         {
             print("over");
-            GameOver();
+            failed = true;
         }
         if (collision.gameObject.tag == "tarren" && Preferences.Instance.Level == 11)
         {
             print("treen");
-            GameOver();
+            failed = true;
         }
     }
 
