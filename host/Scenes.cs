@@ -114,6 +114,128 @@ static class Scenes
         var start = Add<GameStart>("GameStart", levels[9]);
         start.screen = Obj("StartScreen", ui, false);
         Button("Start", start.screen, start.start);
+        Vehicles(levels, cars, camera);
+    }
+
+    /// <summary>
+    /// The vehicles and props: excavator (level 3), dump truck and belt (4), car parking (5), truck
+    /// load (6), walker and lion (8), road and plane (9).
+    /// </summary>
+    static void Vehicles(GameObject[] levels, parking[] cars, GameObject camera)
+    {
+        var excavator = Add<ExcavatorControls>("Excavator", levels[2]);
+        excavator.Sound = Obj("ExcavatorSound", levels[2], false);
+        excavator.SnowParticle = Obj("SnowParticle", levels[2], false);
+        excavator.SnowObject = Obj("BucketSnow", levels[2], false);
+        excavator.Body = Lever("Body", levels[2], excavator.Sound);
+        excavator.Elbow = Lever("Elbow", levels[2], excavator.Sound);
+        excavator.Arm = Lever("Arm", levels[2], excavator.Sound);
+        excavator.Hand = Lever("Hand", levels[2], excavator.Sound);
+        excavator.Body_T = Obj("BodyPart", excavator.gameObject).transform;
+        excavator.Elbow_T = Obj("ElbowPart", excavator.gameObject).transform;
+        excavator.Arm_T = Obj("ArmPart", excavator.gameObject).transform;
+        excavator.Hand_T = Obj("HandPart", excavator.gameObject).transform;
+        excavator.minBody = -90; excavator.maxBody = 90;
+        excavator.minElbow = -30; excavator.maxElbow = 30;
+        excavator.minArm = -40; excavator.maxArm = 40;
+        excavator.minHand = -80; excavator.maxHand = 20;
+        var bucket = Body("Bucket", levels[2], trigger: true).AddComponent<ObjectControl>();
+        bucket.Lift_Object = excavator.SnowObject;
+        bucket.Snow = Body("Snow", levels[2], "Snow", true).transform;
+        bucket.Parent = excavator.Hand_T;
+        Body("FinishPoint", levels[2], "FinishPoint", true);
+        var view = Add<CameraControl>("CameraButton", levels[2]);
+        view.Camera = camera;
+        view.Target = excavator.transform;
+        view.CamSprite = new[] { new Sprite { name = "CarView" }, new Sprite { name = "OrbitView" } };
+        view.CameraBtn = view.gameObject.AddComponent<Image>();
+        view.CameraBtn.sprite = view.CamSprite[0];
+        Wire(view.gameObject, view.CamToggle);
+        Body("SnowLoad", levels[2]).AddComponent<SnowCheck>();
+        Body("Ground", levels[2], "Ground");
+        Body("DropPoint", levels[2], "DropPoint");
+
+        var truck = Add<TruckControls>("DumpTruck", levels[3]);
+        truck.Sound = Obj("TruckSound", levels[3], false);
+        truck.Trailer = Lever("Trailer", levels[3], truck.Sound);
+        truck.Door = Lever("Door", levels[3], truck.Sound);
+        truck.Trailer_T = Obj("TrailerPart", truck.gameObject).transform;
+        truck.Door_T = Obj("DoorPart", truck.gameObject).transform;
+        truck.minTrailer = -45; truck.maxTrailer = 0;
+        truck.minDoor = -90; truck.maxDoor = 0;
+        truck.TruckSnow1 = Obj("TruckSnow1", truck.gameObject);
+        truck.TruckSnow2 = Obj("TruckSnow2", truck.gameObject, false);
+        var belt = Add<MoveTextureUV>("Belt", levels[3]);
+        belt.gameObject.AddComponent<Renderer>().material = new Material { name = "Belt" };
+        var hold = Button("Move", levels[3], null).GetComponent<Handlers>();
+        hold.down = belt.Down;
+        hold.up = belt.Up;
+
+        var parker = cars[4].gameObject.AddComponent<carparking>();
+        parker.car1 = Obj("Car1", levels[4], false);
+        parker.car1dummy = Obj("Car1Dummy", levels[4]);
+        parker.car2 = Obj("Car2", levels[4]);
+        parker.car2dummy = Obj("Car2Dummy", levels[4], false);
+        parker.finish = Obj("Finish", levels[4], false);
+        Body("P1", levels[4], trigger: true);
+
+        var load = cars[5].gameObject.AddComponent<truckload>();
+        load.truck = cars[5].gameObject;
+        load.machine = Obj("Machine", levels[5]);
+        load.machine.AddComponent<Rigidbody>().isKinematic = true;
+        load.parking = Obj("ParkingArea", levels[5]);
+        load.look = Obj("Look", levels[5], false, "Maker");
+        load.look.transform.position = new Vector3(0, 0, 50);
+        load.arrow = Obj("Arrow", levels[5]);
+        Body("P1", levels[5], trigger: true);
+
+        Walker<CharacterMovement>("Walker", levels[7], new Vector3(100, 0, 0));
+        var lion = Walker<charterscript1>("Lion", levels[7], new Vector3(200, 0, 0));
+        lion.prefab = Engine.Asset("LionRagdoll");
+        lion.park = cars[7];
+
+        Body("Road", levels[8], "Road").AddComponent<Renderer>().material = new Material { name = "Road" };
+        Body("RoadBreaker", levels[8], trigger: true).AddComponent<Roadbreak>().roadbreak = new Material { name = "BrokenRoad" };
+        var plane = Body("Plane", levels[8]);
+        plane.AddComponent<Rigidbody>();
+        plane.AddComponent<planestop>();
+        plane.AddComponent<lookat>();
+        plane.AddComponent<planecrash>();
+        Body("planestopcolider", levels[8], trigger: true);
+        Add<Rotate>("Propeller", levels[8]);
+        var tower = Add<TargetLookAt>("Tower", levels[8]);
+        tower.transform.position = new Vector3(10, 0, 0);
+        tower.target = plane.transform;
+    }
+
+    /// <summary>A slider whose ControlsResetter sets the part's flag on pointer down and resets on pointer up.</summary>
+    static Slider Lever(string part, GameObject parent, GameObject sound)
+    {
+        var slider = Add<Slider>(part, parent);
+        slider.value = 0.5f;
+        var resetter = slider.gameObject.AddComponent<ControlsResetter>();
+        resetter.VehicleSFX = sound;
+        var pointer = slider.gameObject.AddComponent<Handlers>();
+        pointer.down = () => resetter.SetTrigger(part);
+        pointer.up = resetter.ResetSlider;
+        return slider;
+    }
+
+    /// <summary>A character with its controller at the given place, walled in on four sides for its ray.</summary>
+    static T Walker<T>(string name, GameObject level, Vector3 at) where T : Component, new()
+    {
+        var walls = Obj(name + "Walls", level);
+        for (int i = 0; i < 4; i++)
+        {
+            var wall = Obj(name + "Wall", walls);
+            var offset = new Vector3(i == 0 ? 6 : i == 1 ? -6 : 0, 0, i == 2 ? 6 : i == 3 ? -6 : 0);
+            wall.transform.position = at + offset;
+            wall.AddComponent<Collider>().size = i < 2 ? new Vector3(1, 10, 14) : new Vector3(14, 10, 1);
+        }
+        var go = Obj(name, level);
+        go.transform.position = at;
+        go.AddComponent<CharacterController>();
+        return go.AddComponent<T>();
     }
 
     /// <summary>An object with a box collider.</summary>

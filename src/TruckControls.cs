@@ -52,7 +52,7 @@ public class TruckControls : MonoBehaviour
                         Trailer_T.localEulerAngles -= new Vector3(0.3f, 0, 0);
                         // Swaps the truck load visuals only in level 4, after the door has
                         // dropped, once the trailer tips to -35 degrees or below.
-                        if (angle <= -35 && GameManager.Instance.CurrentLevel == 4 && GameManager.Instance.DoorDown)
+                        if (angle <= -35 && Preferences.Instance.Level == 4 && GameManager.Instance.DoorDown)
                         {
                             TruckSnow1.SetActive(false);
                             TruckSnow2.SetActive(true);
