@@ -17,6 +17,7 @@ namespace UnityEngine
         static int pending = -1;
         internal static bool loading;
         internal static double clock;
+        static long frame;
         internal static int loadedLevel;
 
         /// <summary>Set by Application.Quit.</summary>
@@ -93,6 +94,7 @@ namespace UnityEngine
         {
             Time.deltaTime = Time.timeScale / 60f;
             clock += Time.deltaTime;
+            frame++;
             var live = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
             foreach (var b in live.Where(b => b.enabled && !b.started && b.gameObject.activeInHierarchy).ToList())
             {
@@ -103,7 +105,7 @@ namespace UnityEngine
             foreach (var b in live)
             {
                 if (!b.gameObject.activeInHierarchy) { b.routines.Clear(); continue; }
-                foreach (var c in b.routines.ToList()) if (b.routines.Contains(c) && clock >= c.resumeAt - 1e-9) Resume(b, c);
+                foreach (var c in b.routines.ToList()) if (b.routines.Contains(c) && frame >= c.resumeFrame && clock >= c.resumeAt - 1e-9) Resume(b, c);
             }
             foreach (var b in live) if (b.enabled && b.started && b.gameObject.activeInHierarchy) Call(b, "LateUpdate");
             EndOfFrame();
@@ -116,6 +118,7 @@ namespace UnityEngine
             catch (Exception e) { Console.WriteLine("Exception: " + e.Message); more = false; }
             if (!more) { owner.routines.Remove(c); return; }
             var wait = c.routine.Current as WaitForSeconds;
+            c.resumeFrame = frame + 1;
             c.resumeAt = wait == null ? 0 : clock + wait.seconds;
         }
 

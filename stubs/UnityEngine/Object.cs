@@ -116,6 +116,7 @@ namespace UnityEngine
     {
         internal IEnumerator routine;
         internal double resumeAt;
+        internal long resumeFrame;
     }
 
     public class MonoBehaviour : Behaviour
