@@ -38,7 +38,9 @@ static class Host
                     else Act(w[1], h => h.click);
                     return;
                 case "drag":
-                    if (w.Length > 2 && Active(w[1]) != null) Active(w[1]).GetComponent<Slider>().value = float.Parse(w[2], CultureInfo.InvariantCulture);
+                    var dragged = Active(w[1]);
+                    if (dragged == null) return;
+                    if (w.Length > 2) dragged.GetComponent<Slider>().value = float.Parse(w[2], CultureInfo.InvariantCulture);
                     Act(w[1], h => h.down);
                     return;
                 case "release": Act(w[1], h => h.up); return;
