@@ -18,6 +18,7 @@ namespace UnityEngine
         internal static bool loading;
         internal static double clock;
         static long frame;
+        static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo> messages = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
         internal static int loadedLevel;
 
         /// <summary>Set by Application.Quit.</summary>
@@ -71,10 +72,11 @@ namespace UnityEngine
         /// <summary>Both get OnTriggerEnter when either collider is a trigger, else OnCollisionEnter.</summary>
         public static void Touch(GameObject a, GameObject b)
         {
-            if (a.GetComponent<Collider>().isTrigger || b.GetComponent<Collider>().isTrigger)
+            Collider ca = a.GetComponent<Collider>(), cb = b.GetComponent<Collider>();
+            if (ca.isTrigger || cb.isTrigger)
             {
-                Send(a, "OnTriggerEnter", b.GetComponent<Collider>());
-                Send(b, "OnTriggerEnter", a.GetComponent<Collider>());
+                Send(a, "OnTriggerEnter", cb);
+                Send(b, "OnTriggerEnter", ca);
             }
             else
             {
@@ -170,7 +172,9 @@ namespace UnityEngine
 
         static void Call(MonoBehaviour b, string message, params object[] args)
         {
-            var method = b.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            var key = new KeyValuePair<Type, string>(b.GetType(), message);
+            if (!messages.TryGetValue(key, out var method))
+                messages[key] = method = key.Key.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             if (method == null) return;
             try { method.Invoke(b, args); }
             catch (TargetInvocationException e) { Console.WriteLine("Exception in " + b.GetType().Name + "." + message + ": " + e.InnerException); }
