@@ -74,6 +74,10 @@ public class GameTests
         Level(2, 5, "press Close", "touch PlayerCar P2", "wait 4");
         Assert.True(Play.Active("LevelComplete"));
         Assert.Equal(5, Preferences.Instance.LevelUnlock);
+
+        Level(2, 2, "press Close", "wait 118", "touch PlayerCar P2", "wait 4");
+        Assert.True(Play.Active("LevelComplete"));
+        Assert.False(Play.Active("LevelFailed"));
     }
 
     [Fact]
