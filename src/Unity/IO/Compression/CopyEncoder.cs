@@ -1,7 +1,6 @@
 namespace Unity.IO.Compression
 {
     using System;
-    using System.Runtime.CompilerServices;
 
     /// <summary>
     /// Writes a stored, uncompressed deflate block: a 3-bit header, byte alignment, LEN and its
@@ -14,17 +13,17 @@ namespace Unity.IO.Compression
 
         public void GetBlock(DeflateInput input, OutputBuffer output, bool isFinal)
         {
-            int num = 0;
+            int count = 0;
             if (input != null)
             {
                 // Keeps 5 bytes free for the header and length fields, so the data always fits
                 // alongside them.
-                num = Math.Min(input.Count, (output.FreeBytes - 5) - output.BitsInBuffer);
+                count = Math.Min(input.Count, output.FreeBytes - PaddingSize - output.BitsInBuffer);
                 // Caps the data at 0xfffb (65531) bytes per block, so the count always fits in
                 // LEN.
-                if (num > 0xfffb)
+                if (count > MaxUncompressedBlockSize - PaddingSize)
                 {
-                    num = 0xfffb;
+                    count = MaxUncompressedBlockSize - PaddingSize;
                 }
             }
             if (isFinal)
@@ -37,11 +36,11 @@ namespace Unity.IO.Compression
                 output.WriteBits(3, 0);
             }
             output.FlushBits();
-            this.WriteLenNLen((ushort) num, output);
-            if ((input != null) && (num > 0))
+            WriteLenNLen((ushort) count, output);
+            if ((input != null) && (count > 0))
             {
-                output.WriteBytes(input.Buffer, input.StartIndex, num);
-                input.ConsumeBytes(num);
+                output.WriteBytes(input.Buffer, input.StartIndex, count);
+                input.ConsumeBytes(count);
             }
         }
 
@@ -49,8 +48,7 @@ namespace Unity.IO.Compression
         {
             output.WriteUInt16(len);
             // NLEN is the ones' complement of LEN, so 5 is written as 0xFFFA.
-            ushort ushort2 = (ushort) ~len;
-            output.WriteUInt16(ushort2);
+            output.WriteUInt16((ushort) ~len);
         }
     }
 }
