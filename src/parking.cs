@@ -187,7 +187,7 @@ public class parking : MonoBehaviour
         drumtruck.SetActive(false);
         mudd.SetActive(false);
         drum.SetActive(true);
-        base.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+        gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
         cam.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
         arrow1.SetActive(false);
         arrow2.SetActive(true);
