@@ -225,7 +225,7 @@ public class parking : MonoBehaviour
             }
         }
 
-        StartCoroutine(adds());
+        StartCoroutine(FreezeAndShowAd());
 
 
     }
@@ -239,14 +239,14 @@ public class parking : MonoBehaviour
         bg.Stop();
         ConsoliAds.Instance.ShowInterstitial(0);
 
-        StartCoroutine(adds());
+        StartCoroutine(FreezeAndShowAd());
     }
 
     /// <summary>
     /// After 1.5 s time is frozen so the panel sits over a stopped scene. The interstitial shows
     /// only when RemoveAds is 0.
     /// </summary>
-    IEnumerator adds()
+    IEnumerator FreezeAndShowAd()
     {
         yield return new WaitForSeconds(1.5f);
         Time.timeScale = 0;

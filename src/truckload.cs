@@ -20,7 +20,8 @@ public class truckload : MonoBehaviour {
     }
 
     /// <summary>
-    /// When P1 enters, the truck is frozen, a 1 s fade starts, and waite swaps the scene objects.
+    /// When P1 enters, the truck is frozen, a 1 s fade starts, and SwapAfterFade swaps the scene
+    /// objects.
     /// </summary>
     void OnTriggerEnter(Collider collision)
     {
@@ -30,11 +31,11 @@ public class truckload : MonoBehaviour {
 
             Fader.Instance.FadeIn(1f);
            
-            StartCoroutine(waite());
+            StartCoroutine(SwapAfterFade());
         }
     
 }
-IEnumerator waite()
+IEnumerator SwapAfterFade()
 {
         // This wait matches the 1 s fade, so the swap happens once the fade has run.
         yield return new WaitForSeconds(1f);
