@@ -16,13 +16,13 @@ public class Roadbreak : MonoBehaviour
 
     }
 
-    void OnTriggerEnter(Collider collision)
+    void OnTriggerEnter(Collider col)
     {
         // Any Road-tagged collider entering this trigger gets the roadbreak material. It must have
         // a Renderer.
-        if (collision.gameObject.tag =="Road")
+        if (col.gameObject.tag =="Road")
         {
-            collision.gameObject.GetComponent<Renderer>().material = roadbreak;
+            col.gameObject.GetComponent<Renderer>().material = roadbreak;
         }
     }
 } // class

@@ -28,9 +28,9 @@ public class carparking : MonoBehaviour
     /// When P1 enters, car1's dummy is swapped for the real car1, car2 is swapped for its dummy,
     /// and finish appears. P2 changes nothing.
     /// </summary>
-    void OnTriggerEnter(Collider collision)
+    void OnTriggerEnter(Collider col)
     {
-        if (collision.gameObject.name == "P1")
+        if (col.gameObject.name == "P1")
         {
 
             car2dummy.SetActive(true);
@@ -40,7 +40,7 @@ public class carparking : MonoBehaviour
             finish.SetActive(true);
         }
 
-        if (collision.gameObject.name == "P2")
+        if (col.gameObject.name == "P2")
         {
 
         }

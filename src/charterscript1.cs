@@ -48,9 +48,9 @@ public class charterscript1 : MonoBehaviour {
 		
 	}
  
-    void OnCollisionEnter(Collision collider)
+    void OnCollisionEnter(Collision col)
     {
-        if (collider.gameObject.tag == "Player")
+        if (col.gameObject.tag == "Player")
         {
             Debug.Log("Lion Collides !");
             isTrue = true;
@@ -60,7 +60,7 @@ public class charterscript1 : MonoBehaviour {
             Instantiate(prefab, gameObject.transform.position, Quaternion.Euler(0, 0, 0));
 			park.failed = true;
         }
-        if (collider.gameObject.tag == "PlayerCar")
+        if (col.gameObject.tag == "PlayerCar")
         {
             Debug.Log("Lion Collides !");
             isTrue = true;

@@ -133,26 +133,26 @@ public class parking : MonoBehaviour
 
 
     //Complete Level when player touched the P2 area
-    void OnTriggerEnter(Collider collision)
+    void OnTriggerEnter(Collider col)
     {
-        if (collision.gameObject.name == "P1")
+        if (col.gameObject.name == "P1")
         {
 
         }
 
-        if (collision.gameObject.name == "P2")
+        if (col.gameObject.name == "P2")
         {
             
             complete = true;
         }
 
         // The over and tarren tags fail the level only on level 11.
-        if (collision.gameObject.tag == "over" && Preferences.Instance.Level == 11)
+        if (col.gameObject.tag == "over" && Preferences.Instance.Level == 11)
         {
             print("over");
             failed = true;
         }
-        if (collision.gameObject.tag == "tarren" && Preferences.Instance.Level == 11)
+        if (col.gameObject.tag == "tarren" && Preferences.Instance.Level == 11)
         {
             print("treen");
             failed = true;

@@ -18,10 +18,10 @@ public class planestop : MonoBehaviour {
     /// Entering the planestopcolider trigger raises this body's mass to 100. The object needs a
     /// Rigidbody.
     /// </summary>
-    void OnTriggerEnter(Collider collision)
+    void OnTriggerEnter(Collider col)
     {
 
-        if (collision.gameObject.name == "planestopcolider")
+        if (col.gameObject.name == "planestopcolider")
         {
 
             transform.GetComponent<Rigidbody>().mass = 100.0f;

@@ -23,9 +23,9 @@ public class truckload : MonoBehaviour {
     /// When P1 enters, the truck is frozen, a 1 s fade starts, and SwapAfterFade swaps the scene
     /// objects.
     /// </summary>
-    void OnTriggerEnter(Collider collision)
+    void OnTriggerEnter(Collider col)
     {
-        if (collision.gameObject.name == "P1")
+        if (col.gameObject.name == "P1")
         {
             truck.GetComponent<Rigidbody>().isKinematic = true ;
 
